@@ -42,6 +42,26 @@ public Dictionary<long, weapon> weapon = new Dictionary<long, weapon>();
 public Dictionary<long, weapon_type> weapon_type = new Dictionary<long, weapon_type>();
 public Dictionary<long, week_xp_event> week_xp_event = new Dictionary<long, week_xp_event>();
 }
+public class account
+{
+public Variant<int> id;
+}
+public class bans
+{
+public Variant<int> id;
+}
+public class bullet
+{
+public Variant<int> id;
+}
+public class bullet_type
+{
+public Variant<int> id;
+}
+public class daily_bonus
+{
+public Variant<int> id;
+}
 /// <summary>
 /// One row per pair of accounts; nothing here makes first and second unordered or unique.
 /// </summary>
