@@ -27,9 +27,9 @@ namespace StaticData.Upgrades
                 if (m_upgrades == null)
                 {
                     m_upgrades = new Dictionary<string, List<vehicle_upgrades>>();
-                    foreach (KeyValuePair<long, vehicle_upgrades> variableKeyValua in StaticDb.Instance.vehicle_upgrades)
+                    foreach (KeyValuePair<long, vehicle_upgrades> pair in StaticDb.Instance.vehicle_upgrades)
                     {
-                        vehicle_upgrades value = variableKeyValua.Value;
+                        vehicle_upgrades value = pair.Value;
 
                         if (!m_upgrades.ContainsKey(value.name_id.Value)) 
                             m_upgrades.Add(value.name_id.Value, new List<vehicle_upgrades>());
